@@ -7,7 +7,7 @@ namespace DraroVex
   {
     /// <summary>
     /// This pads the data with PKCS#7 to whole blocks and encrypts block after block (ECB). The key
-    /// holds 16, 24 or 32 bytes, and AESConstants.initAesContants must have built the tables.
+    /// holds 16, 24 or 32 bytes, and AESConstants.initAesConstants must have built the tables.
     /// </summary>
     public static byte[] encrypt(byte[] data, byte[] key)
     {

@@ -28,7 +28,7 @@ namespace DraroVex
     public static byte[] rCon = new byte[30];
     public const int aesBlockSize = 16;
 
-    public static void initAesContants()
+    public static void initAesConstants()
     {
       AESConstants.aesKeySize[0] = 16;
       AESConstants.aesKeySize[1] = 32;

@@ -14,7 +14,7 @@ namespace DraroVex
 
     private void Form1_Load(object sender, EventArgs e)
     {
-      AESConstants.initAesContants();
+      AESConstants.initAesConstants();
       foreach (int keySize in AESConstants.aesKeySize)
         this.comboBoxKeySize.Items.Add((object) checked (keySize * 8));
       this.comboBoxKeySize.SelectedIndex = 0;

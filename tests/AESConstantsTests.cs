@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// The tables are shared static state that initAesContants rewrites, so no two tests run at once.
+// The tables are shared static state that initAesConstants rewrites, so no two tests run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DraroVex
@@ -19,9 +19,9 @@ namespace DraroVex
       "e1f8981169d98e949b1e87e9ce5528df8ca1890dbfe6426841992d0fb054bb16";
 
     [Fact]
-    public void initAesContantsBuildsTheFipsTables()
+    public void initAesConstantsBuildsTheFipsTables()
     {
-      AESConstants.initAesContants();
+      AESConstants.initAesConstants();
       int value = 0;
       while (value < 256)
       {

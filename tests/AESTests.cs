@@ -28,7 +28,7 @@ namespace DraroVex
     [InlineData(32, "8ea2b7ca516745bfeafc49904b496089")]
     public void encryptAndDecryptMatchFipsVectors(int keyLength, string cipherText)
     {
-      AESConstants.initAesContants();
+      AESConstants.initAesConstants();
       byte[] plain = hex("00112233445566778899aabbccddeeff");
       byte[] encrypted = AES.encrypt(plain, countingKey(keyLength));
       Assert.Equal(32, encrypted.Length);
@@ -39,7 +39,7 @@ namespace DraroVex
     [Fact]
     public void decryptRefusesBrokenBlocksAndWrongKeys()
     {
-      AESConstants.initAesContants();
+      AESConstants.initAesConstants();
       byte[] encrypted = AES.encrypt(new byte[] { 1, 2, 3 }, countingKey(16));
       Assert.Null(AES.decrypt(new byte[15], countingKey(16)));
       Assert.Null(AES.decrypt(new byte[0], countingKey(16)));
