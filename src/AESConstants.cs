@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -42,7 +41,7 @@ namespace DraroVex
         // Each step multiplies the previous power by the generator 3, computed as (x << 1) ^ x,
         // and reduces by the field polynomial 283 whenever bit 8 is set. For example, exp[1] = 3,
         // exp[2] = 5 and exp[3] = 15.
-        value = checked ((int) (AESConstants.bitwiseLeftShift((long) AESConstants.exp[power - 1], (byte) 1) ^ (long) AESConstants.exp[power - 1]));
+        value = checked ((int) (AESConstants.bitwiseLeftShift(AESConstants.exp[power - 1], 1) ^ AESConstants.exp[power - 1]));
         if ((value & 256) != 0)
           value ^= polynomial;
         AESConstants.exp[power] = value;
@@ -74,7 +73,7 @@ namespace DraroVex
       // Bits are stored most significant first, so column b holds (value >> (7 - b)) & 1. Zero has
       // no inverse and keeps all-zero bits, and the inverse of 1 is 1, which sets column 7 only.
       // The loop therefore starts at element 2.
-      inverseBits[1, 7] = (byte) 1;
+      inverseBits[1, 7] = 1;
       int element = 2;
       int bit;
       do
@@ -85,7 +84,7 @@ namespace DraroVex
         bit = 0;
         do
         {
-          inverseBits[element, bit] = unchecked ((byte) (AESConstants.bitwiseUnsignedRightShift((long) value, (byte) (7 - bit)) & 1L));
+          inverseBits[element, bit] = unchecked ((byte) (AESConstants.bitwiseUnsignedRightShift(value, (byte) (7 - bit)) & 1L));
           ++bit;
         }
         while (bit <= 7);
@@ -103,16 +102,16 @@ namespace DraroVex
           // multiplied by the inverse bits. In GF(2), that multiply is an AND.
           affineBits[row, col] = Conversions.ToByte(NewLateBinding.LateIndexGet(affineVector, new object[1]
           {
-            (object) col
-          }, (string[]) null));
+            col
+          }, null));
           int k = 0;
           do
           {
-            affineBits[row, col] = Conversions.ToByte(Operators.XorObject((object) affineBits[row, col], Operators.MultiplyObject(NewLateBinding.LateIndexGet(affineMatrix, new object[2]
+            affineBits[row, col] = Conversions.ToByte(Operators.XorObject(affineBits[row, col], Operators.MultiplyObject(NewLateBinding.LateIndexGet(affineMatrix, new object[2]
             {
-              (object) col,
-              (object) k
-            }, (string[]) null), (object) inverseBits[row, k])));
+              col,
+              k
+            }, null), inverseBits[row, k])));
             ++k;
           }
           while (k <= 7);
@@ -127,17 +126,17 @@ namespace DraroVex
       {
         // This reassembles the eight bits, with column 0 as the most significant bit. It must use
         // the same order as the extraction above.
-        AESConstants.sBox[sIndex] = unchecked ((byte) AESConstants.bitwiseLeftShift((long) affineBits[sIndex, 0], (byte) 7));
+        AESConstants.sBox[sIndex] = unchecked ((byte) AESConstants.bitwiseLeftShift(affineBits[sIndex, 0], 7));
         int col = 1;
         do
         {
-          AESConstants.sBox[sIndex] = unchecked ((byte) ((long) AESConstants.sBox[sIndex] ^ AESConstants.bitwiseLeftShift((long) affineBits[sIndex, col], (byte) (7 - col))));
+          AESConstants.sBox[sIndex] = unchecked ((byte) (AESConstants.sBox[sIndex] ^ AESConstants.bitwiseLeftShift(affineBits[sIndex, col], (byte) (7 - col))));
           ++col;
         }
         while (col <= 7);
         // Filling sInverseBox from sBox makes the two tables exact inverses, provided that sBox is
         // a permutation of 0..255.
-        AESConstants.sInverseBox[(int) AESConstants.sBox[sIndex] & 255] = unchecked ((byte) sIndex);
+        AESConstants.sInverseBox[AESConstants.sBox[sIndex] & 255] = unchecked ((byte) sIndex);
         ++sIndex;
       }
       while (sIndex <= 255);
@@ -157,7 +156,7 @@ namespace DraroVex
         int col = 0;
         do
         {
-          augmented[clearRow, col] = (object) 0;
+          augmented[clearRow, col] = 0;
           ++col;
         }
         while (col <= 7);
@@ -170,15 +169,15 @@ namespace DraroVex
         int col = 0;
         do
         {
-          augmented[fillRow, col] = RuntimeHelpers.GetObjectValue(NewLateBinding.LateIndexGet(mixMatrix, new object[2]
+          augmented[fillRow, col] = NewLateBinding.LateIndexGet(mixMatrix, new object[2]
           {
-            (object) fillRow,
-            (object) col
-          }, (string[]) null));
+            fillRow,
+            col
+          }, null);
           ++col;
         }
         while (col <= 3);
-        augmented[fillRow, fillRow + 4] = (object) 1;
+        augmented[fillRow, fillRow + 4] = 1;
         ++fillRow;
       }
       while (fillRow <= 3);
@@ -189,24 +188,24 @@ namespace DraroVex
       do
       {
         byte pivot = Conversions.ToByte(augmented[pivotRow, pivotRow]);
-        if ((int) pivot == 0)
+        if (pivot == 0)
         {
           int swapRow = pivotRow + 1;
           // This searches the rows below the pivot for a nonzero entry in the pivot column.
-          while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(augmented[swapRow, pivotRow], (object) 0, false), (object) (swapRow < 4))))
+          while (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(augmented[swapRow, pivotRow], 0, false), swapRow < 4)))
             checked { ++swapRow; }
           if (swapRow == 4)
           {
             // Returning here leaves the mix tables, t1..t8, u1..u4 and rCon unfilled.
-            Interaction.MsgBox((object) "La matriz utilizada en AES no es invertible", MsgBoxStyle.OkOnly, (object) null);
+            Interaction.MsgBox("La matriz utilizada en AES no es invertible", MsgBoxStyle.OkOnly, null);
             return;
           }
           int col = 0;
           do
           {
             swap = Conversions.ToByte(augmented[pivotRow, col]);
-            augmented[pivotRow, col] = RuntimeHelpers.GetObjectValue(augmented[swapRow, col]);
-            augmented[swapRow, col] = (object) swap;
+            augmented[pivotRow, col] = augmented[swapRow, col];
+            augmented[swapRow, col] = swap;
             ++col;
           }
           while (col <= 7);
@@ -215,8 +214,8 @@ namespace DraroVex
         int scaleCol = 0;
         do
         {
-          if (Operators.ConditionalCompareObjectNotEqual(augmented[pivotRow, scaleCol], (object) 0, false))
-            augmented[pivotRow, scaleCol] = (object) AESConstants.exp[checked (255 + AESConstants.log[Conversions.ToInteger(Operators.AndObject(augmented[pivotRow, scaleCol], (object) 255))] - AESConstants.log[(int) pivot & 255]) % 255];
+          if (Operators.ConditionalCompareObjectNotEqual(augmented[pivotRow, scaleCol], 0, false))
+            augmented[pivotRow, scaleCol] = AESConstants.exp[checked (255 + AESConstants.log[Conversions.ToInteger(Operators.AndObject(augmented[pivotRow, scaleCol], 255))] - AESConstants.log[pivot & 255]) % 255];
           ++scaleCol;
         }
         while (scaleCol <= 7);
@@ -231,10 +230,10 @@ namespace DraroVex
             int col = pivotRow + 1;
             while (col <= 7)
             {
-              augmented[otherRow, col] = Operators.XorObject(augmented[otherRow, col], (object) AESConstants.multiplication(Conversions.ToInteger(augmented[pivotRow, col]), Conversions.ToInteger(augmented[otherRow, pivotRow])));
+              augmented[otherRow, col] = Operators.XorObject(augmented[otherRow, col], AESConstants.multiplication(Conversions.ToInteger(augmented[pivotRow, col]), Conversions.ToInteger(augmented[otherRow, pivotRow])));
               checked { ++col; }
             }
-            augmented[otherRow, pivotRow] = (object) 0;
+            augmented[otherRow, pivotRow] = 0;
           }
           ++otherRow;
         }
@@ -265,9 +264,9 @@ namespace DraroVex
         {
           forwardMix[forwardRow, col] = Conversions.ToByte(NewLateBinding.LateIndexGet(mixMatrix, new object[2]
           {
-            (object) forwardRow,
-            (object) col
-          }, (string[]) null));
+            forwardRow,
+            col
+          }, null));
           ++col;
         }
         while (col <= 3);
@@ -277,7 +276,7 @@ namespace DraroVex
       int tableIndex = 0;
       do
       {
-        int sValue = (int) AESConstants.sBox[tableIndex];
+        int sValue = AESConstants.sBox[tableIndex];
         // Each entry packs the four products of the S-box value with one matrix row into a 32-bit
         // word, with column 0 in the top byte. For example, with row {2,1,1,3} and s = 1, the word
         // is 0x02010103.
@@ -285,7 +284,7 @@ namespace DraroVex
         AESConstants.t2[tableIndex] = AESConstants.mul4(sValue, forwardMix, 1);
         AESConstants.t3[tableIndex] = AESConstants.mul4(sValue, forwardMix, 2);
         AESConstants.t4[tableIndex] = AESConstants.mul4(sValue, forwardMix, 3);
-        int sInverseValue = (int) AESConstants.sInverseBox[tableIndex];
+        int sInverseValue = AESConstants.sInverseBox[tableIndex];
         AESConstants.t5[tableIndex] = AESConstants.mul4(sInverseValue, inverseMix, 0);
         AESConstants.t6[tableIndex] = AESConstants.mul4(sInverseValue, inverseMix, 1);
         AESConstants.t7[tableIndex] = AESConstants.mul4(sInverseValue, inverseMix, 2);
@@ -300,7 +299,7 @@ namespace DraroVex
       while (tableIndex <= 255);
       // The round constants are successive powers of 2 in the field: 1, 2, 4, ..., 128, then 27
       // and 54 after reduction.
-      AESConstants.rCon[0] = (byte) 1;
+      AESConstants.rCon[0] = 1;
       int rConValue = 1;
       int rConIndex = 1;
       do
@@ -319,9 +318,9 @@ namespace DraroVex
     public static long bitwiseRightShift(long value, byte shift)
     {
       long result = value;
-      if (shift > (byte) 0)
+      if (shift > 0)
       {
-        long divisor = checked ((long) Math.Round(Math.Pow(2.0, (double) shift)));
+        long divisor = checked ((long) Math.Round(Math.Pow(2.0, shift)));
         result = checked ((long) Conversion.Int((double) result / (double) divisor));
       }
       return result;
@@ -335,13 +334,13 @@ namespace DraroVex
     {
       long result;
       long signBit = 0;
-      if (shift > (byte) 0)
+      if (shift > 0)
       {
         if ((value & -2147483648L) != 0L)
           signBit = 1073741824L;
-        long divisor = checked ((long) Math.Round(Math.Pow(2.0, (double) shift)));
+        long divisor = checked ((long) Math.Round(Math.Pow(2.0, shift)));
         result = (value & 2147483646L) / divisor;
-        long shiftedSign = signBit / checked ((long) Math.Round(Math.Pow(2.0, (double) shift - 1.0)));
+        long shiftedSign = signBit / checked ((long) Math.Round(Math.Pow(2.0, shift - 1.0)));
         result |= shiftedSign;
       }
       else
@@ -357,17 +356,17 @@ namespace DraroVex
     public static long bitwiseLeftShift(long value, byte shift)
     {
       long result = value;
-      if (shift > (byte) 0)
+      if (shift > 0)
       {
         byte last = shift;
         byte index = 1;
-        while ((uint) index <= (uint) last)
+        while (index <= last)
         {
           long highBit = result & 1073741824L;
           result = checked ((result & 1073741823L) * 2L);
           if (highBit != 0L)
             result |= -2147483648L;
-          index = checked ((byte) unchecked ((int) index + 1));
+          index = checked ((byte) (index + 1));
         }
       }
       return result;
@@ -389,14 +388,14 @@ namespace DraroVex
       if (a == 0)
         return 0;
       a = AESConstants.log[a & 255];
-      int part0 = b[i, 0] == (byte) 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[(int) b[i, 0] & 255]) % 255] & 255;
-      int part1 = b[i, 1] == (byte) 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[(int) b[i, 1] & 255]) % 255] & 255;
-      int part2 = b[i, 2] == (byte) 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[(int) b[i, 2] & 255]) % 255] & 255;
-      int part3 = b[i, 3] == (byte) 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[(int) b[i, 3] & 255]) % 255] & 255;
-      long shifted0 = AESConstants.bitwiseLeftShift((long) part0, (byte) 24);
-      long shifted1 = AESConstants.bitwiseLeftShift((long) part1, (byte) 16);
-      long shifted2 = AESConstants.bitwiseLeftShift((long) part2, (byte) 8);
-      long shifted3 = (long) part3;
+      int part0 = b[i, 0] == 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[b[i, 0] & 255]) % 255] & 255;
+      int part1 = b[i, 1] == 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[b[i, 1] & 255]) % 255] & 255;
+      int part2 = b[i, 2] == 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[b[i, 2] & 255]) % 255] & 255;
+      int part3 = b[i, 3] == 0 ? 0 : AESConstants.exp[checked (a + AESConstants.log[b[i, 3] & 255]) % 255] & 255;
+      long shifted0 = AESConstants.bitwiseLeftShift(part0, 24);
+      long shifted1 = AESConstants.bitwiseLeftShift(part1, 16);
+      long shifted2 = AESConstants.bitwiseLeftShift(part2, 8);
+      long shifted3 = part3;
       return shifted0 | shifted1 | shifted2 | shifted3;
     }
 
@@ -404,8 +403,8 @@ namespace DraroVex
     {
       // Only min(source, destination) elements are copied. Any source elements beyond the
       // destination's length are skipped.
-      long srcLength = checked (Information.UBound((Array) arraySrc) - Information.LBound((Array) arraySrc) + 1L);
-      long destLength = checked (Information.UBound((Array) arrayDest) - Information.LBound((Array) arrayDest) + 1L);
+      long srcLength = checked (Information.UBound(arraySrc) - Information.LBound(arraySrc) + 1L);
+      long destLength = checked (Information.UBound(arrayDest) - Information.LBound(arrayDest) + 1L);
       long lastIndex = checked (srcLength - 1L);
       long index = 0;
       while (index <= lastIndex)
@@ -423,8 +422,8 @@ namespace DraroVex
       long destPos,
       long arrayLength)
     {
-      long srcLength = checked (Information.UBound((Array) arraySrc) - Information.LBound((Array) arraySrc) + 1L);
-      long destLength = checked (Information.UBound((Array) arrayDest) - Information.LBound((Array) arrayDest) + 1L);
+      long srcLength = checked (Information.UBound(arraySrc) - Information.LBound(arraySrc) + 1L);
+      long destLength = checked (Information.UBound(arrayDest) - Information.LBound(arrayDest) + 1L);
       long lastIndex = checked (arrayLength - 1L);
       long index = 0;
       while (index <= lastIndex)
