@@ -358,9 +358,8 @@ namespace DraroVex
       long result = value;
       if (shift > 0)
       {
-        byte last = shift;
         byte index = 1;
-        while (index <= last)
+        while (index <= shift)
         {
           long highBit = result & 1073741824L;
           result = checked ((result & 1073741823L) * 2L);
@@ -422,8 +421,6 @@ namespace DraroVex
       long destPos,
       long arrayLength)
     {
-      long srcLength = checked (Information.UBound(arraySrc) - Information.LBound(arraySrc) + 1L);
-      long destLength = checked (Information.UBound(arrayDest) - Information.LBound(arrayDest) + 1L);
       long lastIndex = checked (arrayLength - 1L);
       long index = 0;
       while (index <= lastIndex)
