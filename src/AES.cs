@@ -14,7 +14,7 @@ namespace DraroVex
       long[] roundKeys = AES.expandKey(key);
       int padding = AESConstants.aesBlockSize - data.Length % AESConstants.aesBlockSize;
       byte[] padded = new byte[checked (data.Length + padding)];
-      AESConstants.copyArrayOffset(data, 0L, padded, 0L, (long) data.Length);
+      AESConstants.copyArrayOffset(data, 0L, padded, 0L, data.Length);
       int index = data.Length;
       while (index < padded.Length)
       {
@@ -37,7 +37,7 @@ namespace DraroVex
     public static byte[] decrypt(byte[] data, byte[] key)
     {
       if (data.Length == 0 || data.Length % AESConstants.aesBlockSize != 0)
-        return (byte[]) null;
+        return null;
       long[] roundKeys = AES.decryptionKeys(AES.expandKey(key));
       byte[] plain = AES.cipherBlocks(data, roundKeys, new long[4][]
       {
@@ -46,14 +46,14 @@ namespace DraroVex
         AESConstants.t7,
         AESConstants.t8
       }, AESConstants.sInverseBox, 3);
-      int padding = (int) plain[checked (plain.Length - 1)];
+      int padding = plain[checked (plain.Length - 1)];
       if (padding == 0 || padding > AESConstants.aesBlockSize)
-        return (byte[]) null;
+        return null;
       int index = checked (plain.Length - padding);
       while (index < plain.Length)
       {
-        if ((int) plain[index] != padding)
-          return (byte[]) null;
+        if (plain[index] != padding)
+          return null;
         checked { ++index; }
       }
       byte[] result = new byte[checked (plain.Length - padding)];
@@ -80,7 +80,7 @@ namespace DraroVex
       {
         long word = words[checked (index - 1)];
         if (index % keyWords == 0)
-          word = AES.makeWord(AESConstants.sBox[AES.wordByte(word, 1)], AESConstants.sBox[AES.wordByte(word, 2)], AESConstants.sBox[AES.wordByte(word, 3)], AESConstants.sBox[AES.wordByte(word, 0)]) ^ AESConstants.bitwiseLeftShift((long) AESConstants.rCon[checked (index / keyWords - 1)], (byte) 24);
+          word = AES.makeWord(AESConstants.sBox[AES.wordByte(word, 1)], AESConstants.sBox[AES.wordByte(word, 2)], AESConstants.sBox[AES.wordByte(word, 3)], AESConstants.sBox[AES.wordByte(word, 0)]) ^ AESConstants.bitwiseLeftShift(AESConstants.rCon[checked (index / keyWords - 1)], 24);
         else if (keyWords > 6 && index % keyWords == 4)
           word = AES.makeWord(AESConstants.sBox[AES.wordByte(word, 0)], AESConstants.sBox[AES.wordByte(word, 1)], AESConstants.sBox[AES.wordByte(word, 2)], AESConstants.sBox[AES.wordByte(word, 3)]);
         words[index] = words[checked (index - keyWords)] ^ word;
@@ -131,7 +131,7 @@ namespace DraroVex
       int position = 0;
       while (position < data.Length)
       {
-        AESConstants.copyArrayOffset(data, (long) position, block, 0L, (long) AESConstants.aesBlockSize);
+        AESConstants.copyArrayOffset(data, position, block, 0L, AESConstants.aesBlockSize);
         int col = 0;
         do
         {
@@ -162,7 +162,7 @@ namespace DraroVex
           next = swap;
           checked { ++round; }
         }
-        AESConstants.copyArrayOffset(AES.toBytes(state), 0L, result, (long) position, (long) AESConstants.aesBlockSize);
+        AESConstants.copyArrayOffset(AES.toBytes(state), 0L, result, position, AESConstants.aesBlockSize);
         checked { position += AESConstants.aesBlockSize; }
       }
       return result;
@@ -173,7 +173,7 @@ namespace DraroVex
     /// </summary>
     public static long makeWord(byte b0, byte b1, byte b2, byte b3)
     {
-      return AESConstants.bitwiseLeftShift((long) b0, (byte) 24) | AESConstants.bitwiseLeftShift((long) b1, (byte) 16) | AESConstants.bitwiseLeftShift((long) b2, (byte) 8) | (long) b3;
+      return AESConstants.bitwiseLeftShift(b0, 24) | AESConstants.bitwiseLeftShift(b1, 16) | AESConstants.bitwiseLeftShift(b2, 8) | b3;
     }
 
     /// <summary>
@@ -181,7 +181,7 @@ namespace DraroVex
     /// </summary>
     public static int wordByte(long word, int k)
     {
-      return checked ((int) (AESConstants.bitwiseUnsignedRightShift(word, (byte) (24 - 8 * k)) & (long) byte.MaxValue));
+      return checked ((int) (AESConstants.bitwiseUnsignedRightShift(word, (byte) (24 - 8 * k)) & byte.MaxValue));
     }
 
     public static byte[] toBytes(long[] words)

@@ -16,7 +16,7 @@ namespace DraroVex
     {
       AESConstants.initAesConstants();
       foreach (int keySize in AESConstants.aesKeySize)
-        this.comboBoxKeySize.Items.Add((object) checked (keySize * 8));
+        this.comboBoxKeySize.Items.Add(checked (keySize * 8));
       this.comboBoxKeySize.SelectedIndex = 0;
     }
 
@@ -28,8 +28,8 @@ namespace DraroVex
     {
       if (this.textBoxKey.Text.Length == 0)
       {
-        Interaction.MsgBox((object) "Escriba la clave", MsgBoxStyle.OkOnly, (object) null);
-        return (byte[]) null;
+        Interaction.MsgBox("Escriba la clave", MsgBoxStyle.OkOnly, null);
+        return null;
       }
       byte[] key = new byte[AESConstants.aesKeySize[this.comboBoxKeySize.SelectedIndex]];
       AESConstants.copyArray(Encoding.UTF8.GetBytes(this.textBoxKey.Text), key);
@@ -57,10 +57,10 @@ namespace DraroVex
       }
       catch (FormatException)
       {
-        plain = (byte[]) null;
+        plain = null;
       }
       if (plain == null)
-        Interaction.MsgBox((object) "El texto no se puede descifrar con esta clave", MsgBoxStyle.OkOnly, (object) null);
+        Interaction.MsgBox("El texto no se puede descifrar con esta clave", MsgBoxStyle.OkOnly, null);
       else
         this.textBoxResult.Text = Encoding.UTF8.GetString(plain);
     }
